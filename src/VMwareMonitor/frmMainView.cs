@@ -177,6 +177,7 @@ namespace VirtualMonitor
             this.Load += new System.EventHandler(this.frmMonitor_Load);
             this.OptionsClicked += new System.EventHandler(this.frmVmWareView_OptionsClicked);
             this.Shown += new System.EventHandler(this.frmMain_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmVmWareView_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -243,6 +244,7 @@ namespace VirtualMonitor
             }
 
             m_objFrmServerCredentials = new frmManageServers(m_objLogger);
+            m_objFrmServerCredentials.FormClosing += new FormClosingEventHandler(m_objFrmServerCredentials_FormClosing);
             m_lsMNServerCredentials = m_objFrmServerCredentials.MNServerCredentials;
             m_objMNModel.MNServerCredentials = m_lsMNServerCredentials;
 
