@@ -51,6 +51,20 @@ namespace VirtualMonitor
             btnOptions.Location = new Point(ClientSize.Width - btnOptions.Width - 9, (HEADER_HEIGHT - btnOptions.Height) / 2);
         }
 
+        // A modal form that its owner hides and keeps open (FormClosing cancelled) ends
+        // its ShowDialog; Mono then leaves the other forms disabled, so we enable them.
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (e.Cancel && Modal && !Visible)
+            {
+                foreach (Form objForm in Application.OpenForms)
+                {
+                    objForm.Enabled = true;
+                }
+            }
+        }
+
         private void btnOptions_Click(object sender, EventArgs e)
         {
             if (OptionsClicked != null)
