@@ -250,7 +250,7 @@ namespace VirtualMonitor
 
             if (m_lsMNServerCredentials.Count == 0)
             {
-                Application.Exit();
+                Environment.Exit(Environment.ExitCode);
             }
 
             Show();
