@@ -340,7 +340,15 @@ namespace VirtualMonitor
 
         private void LinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(e.Link.LinkData.ToString());
+            // (Mono's shell execute fails on Linux, where xdg-open opens the page)
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", e.Link.LinkData.ToString());
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(e.Link.LinkData.ToString());
+            }
         }
 
         #endregion
