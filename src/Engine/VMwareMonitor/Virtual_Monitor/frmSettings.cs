@@ -24,7 +24,7 @@ namespace VirtualMonitor
             m_objVirtual = new NMVMware();
             m_objVirtual.Initialize(string.Empty);
 
-            m_strSettingsFile = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BradeNor"), "VMwareMonitor"), "Settings.xml");
+            m_strSettingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BradeNor", "VMwareMonitor", "Settings.xml");
             if (File.Exists(m_strSettingsFile))
             {
                 XElement objRoot = XElement.Load(m_strSettingsFile);
