@@ -22,10 +22,10 @@ namespace VirtualMonitor.Tests
             frmMainView objFrmMainView = new frmMainView();
             TreeView tvServers = TestUI.Find<TreeView>(objFrmMainView, "tvServers");
 
-            TestUI.WhenShown<frmNewCredential>(objFrm => Enter(objFrm, "localhost:1", "root", "vmware"));
+            TestUI.WhenShown<frmNewCredential>(objFrm => Enter(objFrm, "localhost:1", "root", "vm;ware"));
             objFrmMainView.Show();
             TestUI.PumpUntil(() => tvServers.Nodes.Count == 1);
-            Assert.Equal("localhost:1,root,vmware", RegistryHelper.ReadFromRegistry("Credentials"));
+            Assert.Equal(@"localhost:1,root,vm\;ware", RegistryHelper.ReadFromRegistry("Credentials"));
 
             TestUI.WhenShown<frmManageServers>(objFrm =>
             {
@@ -46,11 +46,11 @@ namespace VirtualMonitor.Tests
             frmManageServers objFrmManageServers = new frmManageServers(new Logger(string.Empty));
             objFrmManageServers.Show();
 
-            TestUI.WhenShown<frmNewCredential>(objFrm => Enter(objFrm, "esx2", "admin", "pass,word"));
+            TestUI.WhenShown<frmNewCredential>(objFrm => Enter(objFrm, "esx2", "admin", "pass,wo;rd"));
             TestUI.Find<Button>(objFrmManageServers, "btnAdd").PerformClick();
             List<MNServerCredentials> lsStored = new frmManageServers(new Logger(string.Empty)).MNServerCredentials;
             Assert.Equal(new[] { "esx1", "esx2" }, lsStored.ConvertAll(objC => objC.Server));
-            Assert.Equal("pass,word", lsStored[1].Password);
+            Assert.Equal("pass,wo;rd", lsStored[1].Password);
 
             TestUI.Find<ListBox>(objFrmManageServers, "lstServers").SelectedIndex = 0;
             TestUI.Find<Button>(objFrmManageServers, "btnRemove").PerformClick();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace VirtualMonitor
 {
@@ -9,7 +10,7 @@ namespace VirtualMonitor
         private List<MNServerCredentials> m_lsMNServerCredentials;
 
         /// <summary>
-        /// Loads the stored servers from the registry: "server,username,password" entries joined by ';'.
+        /// Loads the stored servers from the registry: "server,username,password" entries joined by ';', with each '\' and ';' escaped by a '\'.
         /// </summary>
         public frmManageServers(Logger objLogger)
         {
@@ -17,9 +18,9 @@ namespace VirtualMonitor
 
             m_objLogger = objLogger;
             m_lsMNServerCredentials = new List<MNServerCredentials>();
-            foreach (string strEntry in RegistryHelper.ReadFromRegistry("Credentials").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (Match objMatch in Regex.Matches(RegistryHelper.ReadFromRegistry("Credentials"), @"(?:\\[\\;]|[^;])+"))
             {
-                string[] astrFields = strEntry.Split(new char[] { ',' }, 3);
+                string[] astrFields = Regex.Replace(objMatch.Value, @"\\([\\;])", "$1").Split(new char[] { ',' }, 3);
                 m_lsMNServerCredentials.Add(new MNServerCredentials(astrFields[0], astrFields[1], astrFields[2]));
             }
             FillServerList();
@@ -44,7 +45,7 @@ namespace VirtualMonitor
             List<string> lsEntries = new List<string>();
             foreach (MNServerCredentials objMNServerCredential in m_lsMNServerCredentials)
             {
-                lsEntries.Add(string.Format("{0},{1},{2}", objMNServerCredential.Server, objMNServerCredential.Username, objMNServerCredential.Password));
+                lsEntries.Add(Regex.Replace(string.Format("{0},{1},{2}", objMNServerCredential.Server, objMNServerCredential.Username, objMNServerCredential.Password), @"[\\;]", @"\$0"));
             }
             RegistryHelper.SaveToRegistry("Credentials", string.Join(";", lsEntries.ToArray()));
             FillServerList();
