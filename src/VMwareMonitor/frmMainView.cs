@@ -9,7 +9,6 @@ using System.Configuration;
 using VirtualMonitor.Properties;
 using AxNmVirtualLib;
 using System.Threading;
-using System.Text.RegularExpressions;
 
 namespace VirtualMonitor
 {
@@ -241,7 +240,7 @@ namespace VirtualMonitor
                 // Store new entry in the registry...
                 //
                 MNServerCredentials objMNServerCredential = objFrmNewCredential.MNServerCredential;
-                RegistryHelper.SaveToRegistry("Credentials", Regex.Replace(string.Format("{0},{1},{2}", objMNServerCredential.Server, objMNServerCredential.Username, objMNServerCredential.Password), @"[\\;]", @"\$0"));
+                RegistryHelper.SaveToRegistry("Credentials", frmManageServers.FormatEntry(objMNServerCredential));
             }
 
             m_objFrmServerCredentials = new frmManageServers(m_objLogger);

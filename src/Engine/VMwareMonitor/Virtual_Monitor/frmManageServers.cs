@@ -40,12 +40,20 @@ namespace VirtualMonitor
             }
         }
 
+        /// <summary>
+        /// One stored entry: "server,username,password", with each '\' and ';' escaped by a '\'.
+        /// </summary>
+        public static string FormatEntry(MNServerCredentials objMNServerCredential)
+        {
+            return Regex.Replace(string.Format("{0},{1},{2}", objMNServerCredential.Server, objMNServerCredential.Username, objMNServerCredential.Password), @"[\\;]", @"\$0");
+        }
+
         private void SaveServerList()
         {
             List<string> lsEntries = new List<string>();
             foreach (MNServerCredentials objMNServerCredential in m_lsMNServerCredentials)
             {
-                lsEntries.Add(Regex.Replace(string.Format("{0},{1},{2}", objMNServerCredential.Server, objMNServerCredential.Username, objMNServerCredential.Password), @"[\\;]", @"\$0"));
+                lsEntries.Add(FormatEntry(objMNServerCredential));
             }
             RegistryHelper.SaveToRegistry("Credentials", string.Join(";", lsEntries.ToArray()));
             FillServerList();
