@@ -36,18 +36,18 @@ namespace VirtualMonitor
 
             // create file if not exists
 			if (File.Exists(m_strLogFile))
-				return 0;
+				return MNErrors.SUCCESS;
 			
 			try
 			{
                 // create the file
                 FileStream objFileStream = File.Create(m_strLogFile);
 				objFileStream.Close(); objFileStream = null;
-				return 0;
+				return MNErrors.SUCCESS;
 			}
 			catch
 			{
-                return 20002;
+                return MNErrors.LOGGER_CREATEFILEFAILED;
             }
 		}
 

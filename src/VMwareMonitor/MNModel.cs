@@ -77,7 +77,7 @@ namespace VirtualMonitor
             // in any of the servercredentials of VMware Server
             for (int intCounter = m_lsServers.Count - 1; intCounter >= 0; intCounter--)
             {
-                MNServer objVmServerFromModel = (MNServer)m_lsServers[intCounter];
+                MNServer objVmServerFromModel = m_lsServers[intCounter];
                 if (!lsServersAndHosts.Contains(objVmServerFromModel.Server))
                     m_lsServers.RemoveAt(intCounter);
             }
@@ -86,7 +86,7 @@ namespace VirtualMonitor
             // defined in any of the servercredentials of VMware Server
             for (int i = m_lsClients.Count - 1; i >=0; i--)
             {
-                MNVirtualMachine objVmClient = (MNVirtualMachine)m_lsClients[i];
+                MNVirtualMachine objVmClient = m_lsClients[i];
                 if (!lsServersAndHosts.Contains(objVmClient.ID))
                     m_lsClients.RemoveAt(i);
             }

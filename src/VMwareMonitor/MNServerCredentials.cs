@@ -40,7 +40,7 @@ namespace VirtualMonitor
 
         public override int GetHashCode()
         {
-            return (int)this.Server.GetHashCode();
+            return this.Server.GetHashCode();
         }
 
         public MNServerCredentials(MNServerCredentials other)

@@ -48,7 +48,7 @@ namespace VirtualMonitor
             intCounterID = m_objVirtual.GetFirstCounterID();
             while (m_objVirtual.LastError == 0)
             {
-                MNThreshold objThreshold = (MNThreshold)m_dThresholds[intCounterID];
+                MNThreshold objThreshold = m_dThresholds[intCounterID];
 
                 dgvThresholds.Rows.Add(new object[] {   intCounterID, 
                                                         m_objVirtual.GetCounterString(intCounterID), 
