@@ -10,7 +10,7 @@ namespace VirtualMonitor
 		private bool	m_bIsEnabled;
         private int		m_nIndent;
 
-        public bool BIsEnabled
+        public bool IsEnabled
         {
             get { return m_bIsEnabled; }
             set { m_bIsEnabled = value; }
@@ -90,7 +90,7 @@ namespace VirtualMonitor
 			objFileStream.Close(); objFileStream = null;
         }
 
-        private string strDateFormatstring
+        private string DateTimeFormat
         {
             get { return m_strDateTimeFormat; }
         }

@@ -61,10 +61,10 @@ namespace VirtualMonitor
                 //
                 // merely update status
                 // 
-                MNServer objVmClientModel = this.getServerFromModel(objVmServer.Server);
-                objVmClientModel.LastError = objVmServer.LastError;
-                objVmClientModel.ErrorDescription = objVmServer.ErrorDescription;
-                objVmClientModel.Values = objVmServer.Values;
+                MNServer objVmServerModel = this.getServerFromModel(objVmServer.Server);
+                objVmServerModel.LastError = objVmServer.LastError;
+                objVmServerModel.ErrorDescription = objVmServer.ErrorDescription;
+                objVmServerModel.Values = objVmServer.Values;
 
                 return;
             }

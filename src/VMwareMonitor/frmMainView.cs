@@ -379,14 +379,14 @@ namespace VirtualMonitor
         {
             foreach (MNServer objMNServer in m_objMNModel.MNServers)
             {
-                bool bNewServer = false;
+                bool bServerFound = false;
                 List<MNValue> lsMNValues = objMNServer.Values;
 
                 foreach (TreeNode tnServerRoot in tvServers.Nodes)
                 {
                     if (tnServerRoot.Tag.ToString() == objMNServer.Server)
                     {
-                        bNewServer = true; // we found the Server, no need to add it.
+                        bServerFound = true; // we found the Server, no need to add it.
 
                         bool bHostText = false;
                         TreeNode tnHost = tnServerRoot.Nodes[0];
@@ -457,7 +457,7 @@ namespace VirtualMonitor
 
                 // Our found a new Server/Host, so we should create up to whole new branch.
                 //
-                if (false == bNewServer)
+                if (false == bServerFound)
                 {
                     //Add server node
                     TreeNode tnServerRoot;
@@ -524,12 +524,12 @@ namespace VirtualMonitor
                 }
                 else
                 {
-                    bool bNewClient = false;
+                    bool bClientFound = false;
                     foreach (TreeNode tnNode in tnNewServerRoot.Nodes)
                     {
                         if (tnNode.Tag.ToString() == objMNVirtualMachine.VirtualMachineName)
                         {
-                            bNewClient = true;
+                            bClientFound = true;
 
                             int i = 0;
                             foreach (MNValue objMNValue in objMNVirtualMachine.Values)
@@ -569,7 +569,7 @@ namespace VirtualMonitor
                     }
 
                     // (didn't exist, add a new one!)
-                    if (false == bNewClient)
+                    if (false == bClientFound)
                     {
                         m_objLogger.WriteLine(string.Format("tmrUpdate: Added Virtual Machine:[{0}] To ESXServer:[{1}]", objMNVirtualMachine.VirtualMachineName, objMNVirtualMachine.ServerName));
 
@@ -691,7 +691,7 @@ namespace VirtualMonitor
 
         private void CheckValuesServerSubNodes(TreeNode tnServerNode)
         {
-            bool bAError = false;
+            bool bAnyError = false;
             foreach (TreeNode tnNode in tnServerNode.Nodes)
             {
                 // get any failed clients...
@@ -699,7 +699,7 @@ namespace VirtualMonitor
                 {
                     if (tnNode.ImageIndex == IMAGE_TREENODE_SERVER_FAILED)
                     {
-                        bAError = true; 
+                        bAnyError = true; 
                         break;
                     }
                 }
@@ -707,14 +707,14 @@ namespace VirtualMonitor
                 {
                     if (tnNode.ImageIndex == IMAGE_TREENODE_CLIENT_FAILED)
                     {
-                        bAError = true;
+                        bAnyError = true;
                         break;
                     }
                 }
             }
 
             // NODE - ERROR
-            if (bAError)
+            if (bAnyError)
             {
                 if (tnServerNode.ImageIndex != IMAGE_TREENODE_SERVER_FAILED)
                 {
@@ -735,16 +735,16 @@ namespace VirtualMonitor
         private int GetTreeViewImageIndex(int nCounterID, int nValue, Dictionary<int, MNThreshold> dThresholds)
         {
             int nTreeViewImageIndex;
-            MNThreshold objMNThrehold = dThresholds[nCounterID];
-            if (false == objMNThrehold.Enabled)
+            MNThreshold objMNThreshold = dThresholds[nCounterID];
+            if (false == objMNThreshold.Enabled)
             {
                 nTreeViewImageIndex = IMAGE_TREENODE_VALUE_DISABLED;
             }
             else
             {
-                if (objMNThrehold.CheckMaxAllowed)
+                if (objMNThreshold.CheckMaxAllowed)
                 {
-                    if (nValue > objMNThrehold.Value)
+                    if (nValue > objMNThreshold.Value)
                     {
                         nTreeViewImageIndex = IMAGE_TREENODE_VALUE_FAILED;
                     }
@@ -755,7 +755,7 @@ namespace VirtualMonitor
                 }
                 else // (we check for no '<' cases:)
                 {
-                    if (nValue < objMNThrehold.Value)
+                    if (nValue < objMNThreshold.Value)
                     {
                         nTreeViewImageIndex = IMAGE_TREENODE_VALUE_FAILED;
                     }
@@ -801,17 +801,17 @@ namespace VirtualMonitor
             // We clean our tree of too much servers...
             for (int i = tvServers.Nodes.Count - 1; i >= 0; i--)
             {
-                bool bNegative = false;
+                bool bFound = false;
                 foreach (MNServer objMNServer in m_objMNModel.MNServers)
                 {
                     if (objMNServer.Server == tvServers.Nodes[i].Tag.ToString())
                     { 
                         // There was a match
-                        bNegative = true;
+                        bFound = true;
                     }
                 }
 
-                if (!bNegative)
+                if (!bFound)
                 {
                     // Apperantly, we have to cleanup, there was no match...
                     m_objLogger.WriteLine(string.Format("CleanGui: MNServer:[{0}] has been removed", tvServers.Nodes[i].Text));
@@ -824,17 +824,17 @@ namespace VirtualMonitor
             {
                 for (int k = tvServers.Nodes[j].Nodes.Count - 1; k >= 1; k--)
                 {
-                    bool bNegative = false;
+                    bool bFound = false;
                     foreach (MNVirtualMachine objMNVirtualMachine in m_objMNModel.MNVirtualMachines)
                     {
                         if (string.Format(objMNVirtualMachine.VirtualMachineName) == tvServers.Nodes[j].Nodes[k].Tag.ToString())
                         { 
                             // There was a match
-                            bNegative = true;
+                            bFound = true;
                         }
                     }
 
-                    if (!bNegative)
+                    if (!bFound)
                     {
                         // Apperantly, we have to cleanup, there was no match...
                         m_objLogger.WriteLine(string.Format("CleanGui: Virtual Machine:[{0}] has been removed", tvServers.Nodes[j].Nodes[k].Text));

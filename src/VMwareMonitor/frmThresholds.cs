@@ -67,7 +67,7 @@ namespace VirtualMonitor
             bool    isEnabled;
             int     intMaximumValue,
                     intMinimumValue;
-            bool    isServer;
+            bool    isCheckMaxAllowed;
             
             foreach (DataGridViewRow objRow in dgvThresholds.Rows )
             {
@@ -93,8 +93,8 @@ namespace VirtualMonitor
                     return false;
                 }
 
-                isServer = m_objVirtual.GetCheckMaxAllowed(intCounterID);
-                m_dThresholds[intCounterID] = new MNThreshold(intCounterID, intThreshold, isServer, isEnabled);
+                isCheckMaxAllowed = m_objVirtual.GetCheckMaxAllowed(intCounterID);
+                m_dThresholds[intCounterID] = new MNThreshold(intCounterID, intThreshold, isCheckMaxAllowed, isEnabled);
             }
 
             return true;
