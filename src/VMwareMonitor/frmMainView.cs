@@ -174,10 +174,10 @@ namespace VirtualMonitor
             this.Name = "frmMainView";
             this.Padding = new System.Windows.Forms.Padding(18);
             this.Text = "Monitor VMware ESX Servers and Virtual Machines";
-            this.Load += new System.EventHandler(this.frmMonitor_Load);
-            this.OptionsClicked += new System.EventHandler(this.frmVmWareView_OptionsClicked);
-            this.Shown += new System.EventHandler(this.frmMain_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmVmWareView_FormClosing);
+            this.Load += new System.EventHandler(this.frmMainView_Load);
+            this.OptionsClicked += new System.EventHandler(this.frmMainView_OptionsClicked);
+            this.Shown += new System.EventHandler(this.frmMainView_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMainView_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -210,7 +210,7 @@ namespace VirtualMonitor
 
             // Our dialog forms' event handlers:
             m_objFrmServerCredentials.FormClosing += new FormClosingEventHandler(m_objFrmServerCredentials_FormClosing);
-            m_objFrmSettings.FormClosing += new FormClosingEventHandler(m_objFrmOptions_FormClosing);
+            m_objFrmSettings.FormClosing += new FormClosingEventHandler(m_objFrmSettings_FormClosing);
 
             // Our objects:
             m_lsMNServerCredentials = m_objFrmServerCredentials.MNServerCredentials;
@@ -279,7 +279,7 @@ namespace VirtualMonitor
             tvServers.ImageList = imageList;
         }
 
-        private void m_objFrmOptions_FormClosing(object sender, FormClosingEventArgs e)
+        private void m_objFrmSettings_FormClosing(object sender, FormClosingEventArgs e)
         {
             m_objMNSettings = m_objFrmSettings.Settings;
             m_objMNModel.MNSettings = m_objMNSettings;
@@ -316,7 +316,7 @@ namespace VirtualMonitor
 
         #region Form EventHandlers
 
-        private void frmMonitor_Load(object sender, EventArgs e)
+        private void frmMainView_Load(object sender, EventArgs e)
         {
             m_objMNWorker.Start();
             tmrUpdate.Start();
@@ -782,13 +782,13 @@ namespace VirtualMonitor
 
         #endregion
 
-        private void frmVmWareView_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmMainView_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Stop worker
             m_objMNWorker.Stop();
         }
 
-        private void frmVmWareView_OptionsClicked(object sender, EventArgs e)
+        private void frmMainView_OptionsClicked(object sender, EventArgs e)
         {
             // We Show 'options' diag:
             m_objFrmSettings.ShowDialog();
@@ -883,7 +883,7 @@ namespace VirtualMonitor
 
         #region Startup
 
-        private void frmMain_Shown(object sender, EventArgs e)
+        private void frmMainView_Shown(object sender, EventArgs e)
         {
             if (m_lsMNServerCredentials.Count == 0)
             {
